@@ -1,0 +1,8 @@
+namespace SatelliteMessenger
+{
+    enum TIMER_STATE
+    {
+        Idle,
+        Rebooting
+    }
+}
