@@ -157,8 +157,7 @@ namespace M10_API
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 50)]
 			public string            address;
 			/// <summary>
-			/// ADDRESS_TYPE is int-based by default, but the byte value cast into the layout
-			/// assumes the native side reads one byte here.
+			/// ADDRESS_TYPE is byte-based, so the type takes the one byte the native side reads here.
 			/// </summary>
 			public ADDRESS_TYPE      type;
 			public byte              isSpeedDial;

@@ -143,7 +143,7 @@ namespace M10_API
     /// <summary>
     /// TO is 0; CC and BCC have explicit values.
     /// </summary>
-    public enum ADDRESS_TYPE 
+    public enum ADDRESS_TYPE : byte
     { 
 	    ADDR_TO = 0,
 	    ADDR_CC = 144,
