@@ -8,23 +8,23 @@ namespace SatelliteMessenger.Tests
     /// </summary>
     public sealed class StubFolder : IDisposable
     {
-        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
         public StubFolder()
         {
-            Directory.CreateDirectory(Path);
-            Environment.SetEnvironmentVariable("M10_STUB_DIR", Path);
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("M10_STUB_DIR", folder);
             Environment.SetEnvironmentVariable("M10_SATELLITES", null);
         }
 
         public string File(string name)
         {
-            return System.IO.Path.Combine(Path, name);
+            return Path.Combine(folder, name);
         }
 
         public void Dispose()
         {
-            Directory.Delete(Path, true);
+            Directory.Delete(folder, true);
         }
     }
 }
