@@ -83,6 +83,8 @@ namespace SatelliteMessenger.Tests
             RequestStatusAndPoll();
 
             Assert.Equal("No Satellite, Modem is idle.", Get<Label>("lblStatus").Text);
+            Assert.Equal("", Get<RichTextBox>("txtLog").Text);
+            Assert.Equal("Hello", Get<TextBox>("txtMsg").Text);
         }
 
         [Fact]

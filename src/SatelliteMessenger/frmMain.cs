@@ -34,8 +34,7 @@ namespace SatelliteMessenger
             email[0].isSpeedDial = 0;
             email[0].type = M10_API.ADDRESS_TYPE.ADDR_TO;
 
-            // The returned code is not checked, so the message is echoed to the log whether or not
-            // the modem accepted it.
+            // The message is echoed to the log only when the modem accepted it.
             int error_code = sat.SendMessage(0,
                                 false,
                                 M10_API.ACK_LEVEL.DELIVERY_RCPNT,
@@ -45,6 +44,11 @@ namespace SatelliteMessenger
                                 ref email,
                                 "",
                                 txtMsg.Text);
+
+            if (error_code != Convert.ToInt32(M10_API.LLASTATUS_CODE.LLA_NO_ERROR))
+            {
+                return;
+            }
 
             txtLog.Text = txtLog.Text + "Me: " + txtMsg.Text + "\n";
             txtLog.ScrollToCaret();
