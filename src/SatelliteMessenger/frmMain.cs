@@ -51,14 +51,18 @@ namespace SatelliteMessenger
             }
 
             txtLog.Text = txtLog.Text + "Me: " + txtMsg.Text + "\n";
+            txtLog.SelectionStart = txtLog.TextLength;
             txtLog.ScrollToCaret();
             txtMsg.Text = "";
         }
 
         private void btnStart_Click(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws on empty or non-numeric text in the port box.
-            ConfigureModem(Convert.ToInt32(txtPort.Text));
+            int com_port_num;
+            if (int.TryParse(txtPort.Text, out com_port_num))
+            {
+                ConfigureModem(com_port_num);
+            }
         }
 
         private void satTimer_Tick(object sender, EventArgs e)
