@@ -154,7 +154,7 @@ namespace M10_API
 		public struct EMAIL_ADDRESS
 		{
 			// 50 bytes
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 50)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_ADDRESS_SIZE)]
 			public string            address;
 			/// <summary>
 			/// ADDRESS_TYPE is byte-based, so the type takes the one byte the native side reads here.
